@@ -1,0 +1,303 @@
+using System;
+using System.Web.Mail;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+
+namespace MorningReport
+{
+    public class Email
+    {
+        private MailMessage email = new MailMessage();
+        private MailFormat enuFormat;
+        /// <summary>
+        /// The log path is the assembly's directory plus email.log, cut at the last backslash.
+        /// </summary>
+        private string strEmailLog = Assembly.GetExecutingAssembly().Location.Substring(0, Assembly.GetExecutingAssembly().Location.LastIndexOf('\\')) + "\\email.log";
+        private string strFrom = "";
+        private string strTo = "";
+        private string strCC = "";
+        private string strBCC = "";
+        private string strSubject = "";
+        private string strBody = "";
+        private string strAttach = "";
+        private string strSMTP = "";
+
+        public Email()
+        {
+            email.BodyFormat = MailFormat.Text;
+            return;
+        }
+
+        public Email(string From, string To, string Subject, string Body, string SMTP)
+        {
+            email.BodyFormat = MailFormat.Text;
+            strFrom = From;
+            strTo = To;
+            strSubject = Subject;
+            strBody = Body;
+            strSMTP = SMTP;
+            return;
+        }
+
+        public string From
+        {
+            get{return strFrom;}
+            set{strFrom = value;}
+        }
+
+        public string To
+        {
+            get{return strTo;}
+            set{strTo = value;}
+        }
+
+        public string CC
+        {
+            get{return strCC;}
+            set{strCC = value;}
+        }
+
+        public string BCC
+        {
+            get{return strBCC;}
+            set{strBCC = value;}
+        }
+
+        public string Subject
+        {
+            get{return strSubject;}
+            set{strSubject = value;}
+        }
+
+        public string Body
+        {
+            get{return strBody;}
+            set{strBody = value;}
+        }
+
+        public string Attachment
+        {
+            get{return strAttach;}
+            set{strAttach = value;}
+        }
+
+        public string SMTPServer
+        {
+            get{return strSMTP;}
+            set{strSMTP = value;}
+        }
+
+        public MailFormat Format
+        {
+            get{return enuFormat;}
+            set{enuFormat = value;}
+        }
+
+        /// <summary>
+        /// Sender, recipient and server are required, and if any is missing the reason is logged
+        /// and nothing is sent. A missing subject or body is only logged as a warning.
+        /// </summary>
+        public void Send()
+        {
+            string[] strTemp = new string[1];
+            string[] strFilesToAttach;
+            
+            if (!There(strFrom))
+            {
+                LogMsg("Error: The email sender must be specified before an email can be sent.");
+                return;
+            }
+
+            email.From = strFrom;
+
+            if (!There(strTo))
+            {
+                LogMsg("Error: The email recipient must be specified before an email can be sent.");
+                return;
+            }
+
+            string strTemp2 = "";
+            int a = 0;
+            int intMax = 800;
+
+            // A To value ending in .txt is read as a file of addresses next to the executable, not
+            // as an address. If that file is missing, strTemp2 stays empty and one empty batch is
+            // still produced.
+            if (strTo.ToUpper().EndsWith(".TXT"))
+            {
+                int intLen = 0;
+                int intLast = 0;
+                string strLines = String.Empty;
+                string strFile = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + strTo;
+                if (File.Exists(strFile))
+                {
+                    using (StreamReader strmEmails = new StreamReader(strFile))
+                    {
+                        String strRead;
+                        while ((strRead = strmEmails.ReadLine()) != null)
+                        {
+                            if (strRead != null)
+                            {
+                                // Wraps the running list in ';' and normalises it on every line,
+                                // so commas, blank lines and spaces in the file all become single
+                                // ';' separators. The Substring then removes the added outer ';'
+                                // again.
+                                strTemp2 = ";" + strTemp2 + ";" + strRead.Trim() + ";";
+                                strTemp2 = strTemp2.Replace(",", ";");
+                                strTemp2 = strTemp2.Replace(";;", ";");
+                                strTemp2 = strTemp2.Replace(" ", "");
+                                strTemp2 = strTemp2.Substring(1, strTemp2.Length - 2);
+                            }
+                            intLen = strTemp2.Length;
+                        }
+                    }
+                }
+            }
+            else
+            {
+                strTemp2 = strTo;
+            }
+            // Strip out all whitespace in the email recipient's list
+            strTemp2 = strTemp2.Replace(",", ";");
+            strTemp2 = strTemp2.Replace(";;", ";");
+            strTemp2 = strTemp2.Replace(" ", "");
+
+            string strR = strTemp2;
+            // Splits the recipient list into chunks of at most intMax (800) characters, cut just
+            // after the last ';' at or before that index. Example: 1,200 characters with a ';' at
+            // 790 gives a chunk of 790 characters, and the rest starts at 791. At most 10 passes
+            // run, so recipients left after the tenth pass are never placed in strTemp.
+            for (int i = 1; i <= 10; i++)
+            {
+                if (strR.Length > intMax)
+                {
+                    // If no ';' is found between intMax and 1, nothing is cut. The next pass tests
+                    // the same string again, so an address run longer than 800 characters with no
+                    // separator produces no batch.
+                    for (int j = intMax; j >= 1; j-=1)
+                    {
+                        if (strR.Substring(j, 1) == ";")
+                        {
+                            strTemp = ReDim(strTemp, a + 1);
+                            strTemp[a] = strR.Substring(0, j);
+                            a++;
+                            strR = strR.Substring(j + 1, strR.Length - j - 1);
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    strTemp = ReDim(strTemp, a + 1);
+                    strTemp[a] = strR;
+                    break;
+                }
+            }
+
+            if (!There(strSMTP))
+            {
+                LogMsg("Error: The email server must be specified before an email can be sent.");
+                return;
+            }
+
+            // SmtpServer is static, so it applies to every SmtpMail send in the process, not just
+            // this message.
+            SmtpMail.SmtpServer = strSMTP;
+
+            email.Subject = strSubject;
+            if (!There(strSubject)) LogMsg("Warning: No subject has been entered into the email.");
+            email.Body = strBody;
+            if (!There(strBody)) LogMsg("Warning: No body text has been entered into the email.");
+            email.BodyFormat = enuFormat;
+            if (!There(Convert.ToString(enuFormat))) enuFormat = MailFormat.Text;
+
+            if (There(strAttach))
+            {
+                // Attachment holds ';'-separated file paths, and each one is UU-encoded.
+                strFilesToAttach = strAttach.Split(';');
+                for (int i = 0; i <= strFilesToAttach.Length - 1; i++)
+                {
+                    MailAttachment attach = new MailAttachment(strFilesToAttach[i], MailEncoding.UUEncode);
+                    email.Attachments.Add(attach);
+                }
+            }
+
+            if (There(strCC)) email.Cc = strCC;
+            if (There(strBCC)) email.Bcc = strBCC;
+
+            // One message is sent per batch, and each batch is logged on its own. A failed batch
+            // is logged and the loop moves on to the next one.
+            for (int j = 0; j < strTemp.Length; j++)
+            {
+                // CC is sent only with the first batch, so its recipients get one copy, not one
+                // per batch. BCC is not cleared and goes with every batch.
+                if (j > 0) email.Cc = string.Empty;
+                
+                email.To = strTemp[j].ToString();
+                
+                try
+                {
+                    SmtpMail.Send(email);
+                    LogMsg("Success: Email successfully sent to " + email.To);
+                }
+                catch (Exception ex)
+                {
+                    LogMsg("Error: A problem was encountered while sending the email message.");
+                    LogMsg("\tError Message = " + ex.Message, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns a new array of the given length that keeps the leading elements, like VB ReDim
+        /// Preserve. The array passed in is never changed.
+        /// </summary>
+        private string[] ReDim(string[] arr, int length)
+        {
+            string[] temp = new string[length];
+
+            if (length > arr.Length)
+            {
+                Array.Copy(arr, 0, temp, 0, arr.Length);
+                arr = temp;
+            }
+            else
+            {
+                Array.Copy(arr, 0, temp, 0, length);
+                arr = temp;
+            }
+
+            return arr;
+        }
+
+        /// <summary>
+        /// True only for a non-null, non-empty string.
+        /// </summary>
+        private bool There(string Data)
+        {
+            if (Data != null) if (Data.Length != 0) if (Data != "") if (Data != string.Empty) return true;
+            return false;
+        }
+
+        private void LogMsg(string Msg)
+        {
+            LogMsg(Msg, true);
+            return;
+        }
+
+        /// <summary>
+        /// Opens and closes the log file on every call, appending to email.log in the assembly's
+        /// directory. TimeStamp false is used for detail lines that follow a stamped line.
+        /// </summary>
+        private void LogMsg(string Msg, bool TimeStamp)
+        {
+            TextWriter tw = new StreamWriter(strEmailLog, true);
+            if (TimeStamp) tw.WriteLine(DateTime.Now.ToString() + " - " + Msg);
+            else tw.WriteLine(Msg);
+            tw.Close();
+            return;
+        }
+    }
+}
