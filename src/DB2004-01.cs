@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using System.Media;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
-using Microsoft.Office.Interop.Excel;
-using OSIsoft.PITimeServer;
-using OSIsoft.PISDK;
 
 namespace MorningReport
 {
@@ -667,7 +664,7 @@ namespace MorningReport
                     IsBatch = false;
                 // The title is only read from configuration outside batch mode, so Title stays
                 // null in batch runs.
-                if (!isBatch) Title = nksLib.WinUtil.GetConfig("AppTitle");                
+                if (!isBatch) Title = WinUtil.GetConfig("AppTitle");                
                 // The main form is started in both modes; batch behaviour depends on frmMain
                 // reading IsBatch.
                 System.Windows.Forms.Application.Run(new frmMain());

@@ -12,9 +12,9 @@ namespace MorningReport
         private MailMessage email = new MailMessage();
         private MailFormat enuFormat;
         /// <summary>
-        /// The log path is the assembly's directory plus email.log, cut at the last backslash.
+        /// The log path is the assembly's directory plus email.log.
         /// </summary>
-        private string strEmailLog = Assembly.GetExecutingAssembly().Location.Substring(0, Assembly.GetExecutingAssembly().Location.LastIndexOf('\\')) + "\\email.log";
+        private string strEmailLog = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\email.log";
         private string strFrom = "";
         private string strTo = "";
         private string strCC = "";

@@ -14,7 +14,7 @@ namespace MorningReport
         /// directory.
         /// </summary>
         private string strIniLog = "INIParse.log";
-        private string strDirectory = Assembly.GetExecutingAssembly().Location.Substring(0, Assembly.GetExecutingAssembly().Location.LastIndexOf('\\'));
+        private string strDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         private SortedList lstEntries = new SortedList();
 
         public INIParse()

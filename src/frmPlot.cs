@@ -59,7 +59,7 @@ namespace MorningReport
             // The range defaults to month to date: from the 1st of inputDate's month up to
             // inputDate itself. For example, an inputDate on the 15th gives the 1st through the
             // 15th, both at the times in the time boxes.
-            dtpFromDate.Text = inputDate.Month + "/1/" + inputDate.Year;
+            dtpFromDate.Text = new DateTime(inputDate.Year, inputDate.Month, 1).ToShortDateString();
 			dtpToDate.Text = inputDate.ToShortDateString();
 			this.textBoxTagName.Text = this.CurrentMember.ReadTagName;
 			this.textBoxTagNameW.Text = this.CurrentMember.TagName;
@@ -191,23 +191,22 @@ namespace MorningReport
 
             dgDataDisplay.Visible = true;
             dgDataDisplay.DataSource = this.dtPlotData;
-			dgDataDisplay.Expand(-1);  // expand all top level child nodes
 
             this.zgPlot.Visible = true;
 			this.zgPlot.IsShowPointValues = true;
 
-			this.zgPlot.GraphPane.Title = "Sample Trend";
-			this.zgPlot.GraphPane.XAxis.Title = "Sample Date";
+			this.zgPlot.GraphPane.Title.Text = "Sample Trend";
+			this.zgPlot.GraphPane.XAxis.Title.Text = "Sample Date";
 
 			this.zgPlot.GraphPane.XAxis.Type = ZedGraph.AxisType.Date;
-			this.zgPlot.GraphPane.XAxis.StepAuto = true;
-			this.zgPlot.GraphPane.XAxis.MajorUnit = ZedGraph.DateUnit.Day;
-			this.zgPlot.GraphPane.XAxis.ScaleFontSpec.Angle = 65;
-			this.zgPlot.GraphPane.XAxis.ScaleFontSpec.IsBold = false;
-			this.zgPlot.GraphPane.XAxis.ScaleFontSpec.Size = 12;
-			this.zgPlot.GraphPane.XAxis.ScaleFormat = "M/d hh:mm";
+			this.zgPlot.GraphPane.XAxis.Scale.MajorStepAuto = true;
+			this.zgPlot.GraphPane.XAxis.Scale.MajorUnit = ZedGraph.DateUnit.Day;
+			this.zgPlot.GraphPane.XAxis.Scale.FontSpec.Angle = 65;
+			this.zgPlot.GraphPane.XAxis.Scale.FontSpec.IsBold = false;
+			this.zgPlot.GraphPane.XAxis.Scale.FontSpec.Size = 12;
+			this.zgPlot.GraphPane.XAxis.Scale.Format = "M/d hh:mm";
 
-			this.zgPlot.GraphPane.YAxis.Title = "Value";
+			this.zgPlot.GraphPane.YAxis.Title.Text = "Value";
 
 			// The curve list is cleared first so that each Trend shows exactly one curve instead
 			// of piling up curves.
@@ -495,7 +494,7 @@ namespace MorningReport
 			{
 				// SaveTag restores the month-to-date window at 07:00, the same range that InitForm
 				// sets up.
-				this.dtpFromDate.Text = inputDate.Month + "/1/" + inputDate.Year;
+				this.dtpFromDate.Text = new DateTime(inputDate.Year, inputDate.Month, 1).ToShortDateString();
 				this.dtpToDate.Text = inputDate.ToShortDateString();
 				this.textBoxFromTime.Text= "07:00:00";
 				this.textBoxToTime.Text= "07:00:00";
@@ -508,7 +507,7 @@ namespace MorningReport
 			{
 				// ReadTag switches to a one-day window that runs from 05:00 the day before
 				// inputDate to 05:00 on inputDate.
-				this.dtpFromDate.Text = inputDate.AddDays(-1.0).ToString();
+				this.dtpFromDate.Text = inputDate.AddDays(-1.0).ToShortDateString();
 				this.dtpToDate.Text = inputDate.ToShortDateString();
 				this.textBoxFromTime.Text= "05:00:00";
 				this.textBoxToTime.Text= "05:00:00";
