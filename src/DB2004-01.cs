@@ -671,9 +671,9 @@ namespace MorningReport
             }
             catch (Exception ex)
             {
-                // Shows the message and then logs it; in batch mode this dialog still waits for a
-                // click before the log entry is written.
-                MessageBox.Show("error " + ex.Message.ToString(), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                // Shows the message, outside batch mode where no one is there to click it, and
+                // then logs it.
+                if (!isBatch) MessageBox.Show("error " + ex.Message.ToString(), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 nksLib.Logging.LogError(ex);
             }
         }      

@@ -167,15 +167,12 @@ namespace MorningReport
             string strR = strTemp2;
             // Splits the recipient list into chunks of at most intMax (800) characters, cut just
             // after the last ';' at or before that index. Example: 1,200 characters with a ';' at
-            // 790 gives a chunk of 790 characters, and the rest starts at 791. At most 10 passes
-            // run, so recipients left after the tenth pass are never placed in strTemp.
-            for (int i = 1; i <= 10; i++)
+            // 790 gives a chunk of 790 characters, and the rest starts at 791. A rest with no ';'
+            // between index 1 and intMax goes whole as the last batch.
+            while (true)
             {
-                if (strR.Length > intMax)
+                if (strR.Length > intMax && strR.LastIndexOf(';', intMax, intMax) > 0)
                 {
-                    // If no ';' is found between intMax and 1, nothing is cut. The next pass tests
-                    // the same string again, so an address run longer than 800 characters with no
-                    // separator produces no batch.
                     for (int j = intMax; j >= 1; j-=1)
                     {
                         if (strR.Substring(j, 1) == ";")
@@ -213,6 +210,7 @@ namespace MorningReport
             email.BodyFormat = enuFormat;
             if (!There(Convert.ToString(enuFormat))) enuFormat = MailFormat.Text;
 
+            email.Attachments.Clear();
             if (There(strAttach))
             {
                 // Attachment holds ';'-separated file paths, and each one is UU-encoded.

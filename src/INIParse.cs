@@ -70,19 +70,20 @@ namespace MorningReport
 
             try
             {
-                // The file is opened from the assembly's directory, not the current directory. The
-                // reader is never disposed, so the file stays open until it is collected.
-                StreamReader sr = File.OpenText(strDirectory + "\\" + strFile);
-                while ((strLine = sr.ReadLine()) != null)
+                // The file is opened from the assembly's directory, not the current directory.
+                using (StreamReader sr = File.OpenText(strDirectory + "\\" + strFile))
                 {
-                    intPos = strLine.IndexOf('=');
-                    if (intPos > 0)
+                    while ((strLine = sr.ReadLine()) != null)
                     {
-                        // A duplicate key makes SortedList.Add throw, which ends parsing at that
-                        // line, and the keys read before it remain. Lines with no '=' or a leading
-                        // '=' (intPos <= 0) are skipped, as are comments and section headers
-                        // without '='.
-                        lstEntries.Add(strLine.Substring(0,intPos).Trim(), strLine.Substring(intPos + 1).Trim());
+                        intPos = strLine.IndexOf('=');
+                        if (intPos > 0)
+                        {
+                            // A duplicate key makes SortedList.Add throw, which ends parsing at
+                            // that line, and the keys read before it remain. Lines with no '=' or
+                            // a leading '=' (intPos <= 0) are skipped, as are comments and section
+                            // headers without '='.
+                            lstEntries.Add(strLine.Substring(0,intPos).Trim(), strLine.Substring(intPos + 1).Trim());
+                        }
                     }
                 }
             }

@@ -63,16 +63,15 @@ namespace MorningReport.Tests
         [Fact]
         public void RecipientsOverEightHundredCharactersGoInBatchesWithTheCCOnlyInTheFirst()
         {
-            string to = string.Join(";", Enumerable.Range(0, 60).Select(i => "recipient" + i.ToString("00") + "@localhost"));
-            Email email = new Email("report@localhost", to, "Morning Report", "body", "localhost");
+            string[] recipients = Enumerable.Range(0, 400).Select(i => "recipient" + i.ToString("000") + "@localhost").ToArray();
+            Email email = new Email("report@localhost", string.Join(";", recipients), "Morning Report", "body", "localhost");
             email.CC = "boss@localhost";
             email.Send();
 
             string[] messages = smtp.Received();
-            Assert.Equal(2, messages.Length);
-            string withCC = messages.Single(m => m.Contains("boss@localhost"));
-            Assert.Contains("recipient00@localhost", withCC);
-            Assert.Contains("recipient59@localhost", messages.Single(m => m != withCC));
+            Assert.Equal(12, messages.Length);
+            Assert.Contains("recipient000@localhost", messages.Single(m => m.Contains("boss@localhost")));
+            Assert.All(recipients, r => Assert.Single(messages, m => m.Contains(r)));
         }
 
         [Fact]

@@ -69,9 +69,10 @@ namespace MorningReport.Tests
         [Fact]
         public void IniParseReadsTrimmedValuesAndLogsAMissingFile()
         {
-            File.WriteAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parse.ini"), new string[] {
-                "[Section]", " SMTPServer =  localhost ", "=nokey", "From=a=b" });
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parse.ini");
+            File.WriteAllLines(path, new string[] { "[Section]", " SMTPServer =  localhost ", "=nokey", "From=a=b" });
             INIParse ini = new INIParse("Parse.ini");
+            File.AppendAllText(path, "To=b");
             Assert.Equal("localhost", ini.getValue("SMTPServer"));
             Assert.Equal("a=b", ini.getValue("From"));
             Assert.Null(ini.getValue("To"));
