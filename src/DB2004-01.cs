@@ -1,12 +1,6 @@
 using System;
-using System.Drawing;
 using System.Collections;
-using System.ComponentModel;
 using System.Windows.Forms;
-using System.Collections.Generic;
-using System.Media;
-using Microsoft.VisualBasic;
-using Microsoft.Win32;
 
 namespace MorningReport
 {

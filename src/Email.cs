@@ -3,7 +3,6 @@ using System.Web.Mail;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 
 namespace MorningReport
 {
