@@ -667,7 +667,7 @@ namespace MorningReport
             {
                 // Shows the message, outside batch mode where no one is there to click it, and
                 // then logs it.
-                if (!isBatch) MessageBox.Show("error " + ex.Message.ToString(), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                if (!isBatch) MessageBox.Show("error " + ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 nksLib.Logging.LogError(ex);
             }
         }      

@@ -126,9 +126,6 @@ namespace MorningReport
             // still produced.
             if (strTo.ToUpper().EndsWith(".TXT"))
             {
-                int intLen = 0;
-                int intLast = 0;
-                string strLines = String.Empty;
                 string strFile = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + strTo;
                 if (File.Exists(strFile))
                 {
@@ -149,7 +146,6 @@ namespace MorningReport
                                 strTemp2 = strTemp2.Replace(" ", "");
                                 strTemp2 = strTemp2.Substring(1, strTemp2.Length - 2);
                             }
-                            intLen = strTemp2.Length;
                         }
                     }
                 }
@@ -232,7 +228,7 @@ namespace MorningReport
                 // per batch. BCC is not cleared and goes with every batch.
                 if (j > 0) email.Cc = string.Empty;
                 
-                email.To = strTemp[j].ToString();
+                email.To = strTemp[j];
                 
                 try
                 {
@@ -274,8 +270,7 @@ namespace MorningReport
         /// </summary>
         private bool There(string Data)
         {
-            if (Data != null) if (Data.Length != 0) if (Data != "") if (Data != string.Empty) return true;
-            return false;
+            return !string.IsNullOrEmpty(Data);
         }
 
         private void LogMsg(string Msg)

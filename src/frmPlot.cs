@@ -176,7 +176,7 @@ namespace MorningReport
                 }
                 // The percentage is taken before p is incremented, so the first value shows 0.
                 // Non-numeric values still move the bar forward.
-                mgr.pb.Value = (int)(((double)p / (double)PIvals.Count) * 100.0);
+                mgr.pb.Value = (int)(((double)p / PIvals.Count) * 100.0);
                 p++;
             }
 
