@@ -100,7 +100,7 @@ namespace MorningReport
         /// </summary>
         public void Send()
         {
-            string[] strTemp = new string[1];
+            string[] strBatches = new string[1];
             string[] strFilesToAttach;
             
             if (!There(strFrom))
@@ -117,13 +117,13 @@ namespace MorningReport
                 return;
             }
 
-            string strTemp2 = "";
-            int a = 0;
+            string strRecipients = "";
+            int intBatches = 0;
             int intMax = 800;
 
             // A To value ending in .txt is read as a file of addresses next to the executable, not
-            // as an address. If that file is missing, strTemp2 stays empty and one empty batch is
-            // still produced.
+            // as an address. If that file is missing, strRecipients stays empty and one empty batch
+            // is still produced.
             if (strTo.ToUpper().EndsWith(".TXT"))
             {
                 string strFile = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + strTo;
@@ -140,11 +140,11 @@ namespace MorningReport
                                 // so commas, blank lines and spaces in the file all become single
                                 // ';' separators. The Substring then removes the added outer ';'
                                 // again.
-                                strTemp2 = ";" + strTemp2 + ";" + strRead.Trim() + ";";
-                                strTemp2 = strTemp2.Replace(",", ";");
-                                strTemp2 = strTemp2.Replace(";;", ";");
-                                strTemp2 = strTemp2.Replace(" ", "");
-                                strTemp2 = strTemp2.Substring(1, strTemp2.Length - 2);
+                                strRecipients = ";" + strRecipients + ";" + strRead.Trim() + ";";
+                                strRecipients = strRecipients.Replace(",", ";");
+                                strRecipients = strRecipients.Replace(";;", ";");
+                                strRecipients = strRecipients.Replace(" ", "");
+                                strRecipients = strRecipients.Substring(1, strRecipients.Length - 2);
                             }
                         }
                     }
@@ -152,38 +152,38 @@ namespace MorningReport
             }
             else
             {
-                strTemp2 = strTo;
+                strRecipients = strTo;
             }
             // Strip out all whitespace in the email recipient's list
-            strTemp2 = strTemp2.Replace(",", ";");
-            strTemp2 = strTemp2.Replace(";;", ";");
-            strTemp2 = strTemp2.Replace(" ", "");
+            strRecipients = strRecipients.Replace(",", ";");
+            strRecipients = strRecipients.Replace(";;", ";");
+            strRecipients = strRecipients.Replace(" ", "");
 
-            string strR = strTemp2;
+            string strRest = strRecipients;
             // Splits the recipient list into chunks of at most intMax (800) characters, cut just
             // after the last ';' at or before that index. Example: 1,200 characters with a ';' at
             // 790 gives a chunk of 790 characters, and the rest starts at 791. A rest with no ';'
             // between index 1 and intMax goes whole as the last batch.
             while (true)
             {
-                if (strR.Length > intMax && strR.LastIndexOf(';', intMax, intMax) > 0)
+                if (strRest.Length > intMax && strRest.LastIndexOf(';', intMax, intMax) > 0)
                 {
                     for (int j = intMax; j >= 1; j-=1)
                     {
-                        if (strR.Substring(j, 1) == ";")
+                        if (strRest.Substring(j, 1) == ";")
                         {
-                            strTemp = ReDim(strTemp, a + 1);
-                            strTemp[a] = strR.Substring(0, j);
-                            a++;
-                            strR = strR.Substring(j + 1, strR.Length - j - 1);
+                            strBatches = ReDim(strBatches, intBatches + 1);
+                            strBatches[intBatches] = strRest.Substring(0, j);
+                            intBatches++;
+                            strRest = strRest.Substring(j + 1, strRest.Length - j - 1);
                             break;
                         }
                     }
                 }
                 else
                 {
-                    strTemp = ReDim(strTemp, a + 1);
-                    strTemp[a] = strR;
+                    strBatches = ReDim(strBatches, intBatches + 1);
+                    strBatches[intBatches] = strRest;
                     break;
                 }
             }
@@ -222,13 +222,13 @@ namespace MorningReport
 
             // One message is sent per batch, and each batch is logged on its own. A failed batch
             // is logged and the loop moves on to the next one.
-            for (int j = 0; j < strTemp.Length; j++)
+            for (int j = 0; j < strBatches.Length; j++)
             {
                 // CC is sent only with the first batch, so its recipients get one copy, not one
                 // per batch. BCC is not cleared and goes with every batch.
                 if (j > 0) email.Cc = string.Empty;
                 
-                email.To = strTemp[j];
+                email.To = strBatches[j];
                 
                 try
                 {

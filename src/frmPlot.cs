@@ -121,19 +121,19 @@ namespace MorningReport
 			// the chart.
 			this.dtPlotData = new System.Data.DataTable("PlotDt");
 
-			System.Data.DataColumn dc1 = new System.Data.DataColumn("Day",
+			System.Data.DataColumn dcDay = new System.Data.DataColumn("Day",
 				System.Type.GetType("System.Double"));
-			System.Data.DataColumn dc2 = new System.Data.DataColumn("Value",
+			System.Data.DataColumn dcValue = new System.Data.DataColumn("Value",
 				System.Type.GetType("System.Double"));
-			System.Data.DataColumn dc3 = new System.Data.DataColumn("Date",
+			System.Data.DataColumn dcDate = new System.Data.DataColumn("Date",
 				System.Type.GetType("System.String"));
-			System.Data.DataColumn dc5 = new System.Data.DataColumn("DayCount",
+			System.Data.DataColumn dcDayCount = new System.Data.DataColumn("DayCount",
 				System.Type.GetType("System.Int32"));
 
-			dtPlotData.Columns.Add(dc1);
-            dtPlotData.Columns.Add(dc2);
-			dtPlotData.Columns.Add(dc3);
-			dtPlotData.Columns.Add(dc5);
+			dtPlotData.Columns.Add(dcDay);
+            dtPlotData.Columns.Add(dcValue);
+			dtPlotData.Columns.Add(dcDate);
+			dtPlotData.Columns.Add(dcDayCount);
 
 			// The picker's date text and the time box are joined and parsed together, so a time
 			// such as "07:00:00" sets the hour of the range start.
